@@ -1,0 +1,14 @@
+namespace aw
+{
+    public enum MessageKind
+    {
+        OpenReadFile,
+        OpenSaveFile,
+        Confirm,
+        SkipSheet,
+        Error,
+        SuccessFinished,
+        StartReadBar,
+        ChangeProgress
+    }
+}
