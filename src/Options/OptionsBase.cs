@@ -90,9 +90,10 @@ namespace ap
         public void apd(string[] args)
         {
             int paths = 0;
+            List<string> options = GetOptionNames();
             foreach (string arg in args)
             {
-                string option = GetOptionNames().FirstOrDefault(name => arg.StartsWith(name, StringComparison.OrdinalIgnoreCase));
+                string option = options.FirstOrDefault(name => arg.StartsWith(name, StringComparison.OrdinalIgnoreCase));
                 if (arg.StartsWith("-type=", StringComparison.OrdinalIgnoreCase))
                     this["typeOfFile"] = arg.Substring(6);
                 else if (option != null)
