@@ -292,24 +292,26 @@ namespace DbfToXls
         }
 
         /// <summary>
-        /// Always returns true. Save errors are only reported to the UI. References are dropped so
-        /// the next conversion starts fresh.
+        /// Returns false when the file cannot be written; the error is reported to the UI.
+        /// References are dropped so the next conversion starts fresh.
         /// </summary>
         bool SaveXLS(BackgroundWorker worker)
         {
+            bool saved = true;
             try
             {
                 workbook.fj(bas, true);
             }
             catch (ReaderException)
             {
+                saved = false;
                 worker.ReportProgress(0, new ProgressInfo(MessageKind.Error, 0, workbook.hj(), ""));
             }
 
             sheet = null;
             workbook = null;
 
-            return true;
+            return saved;
         }
 
         /// <summary>
@@ -414,6 +416,7 @@ namespace DbfToXls
             int i = 0;
 
             int xy = 0;
+            List<Sheet> sheets = new List<Sheet>();
 
             try
             {
@@ -441,9 +444,10 @@ namespace DbfToXls
                         else if (xy == 0) // skip
                         {
                             worker.ReportProgress(0, new ProgressInfo(MessageKind.SkipSheet, 0, bao, ""));
-                            SaveXLS(worker);
-                            return true;
+                            return SaveXLS(worker);
                         }
+
+                        sheets.Add(sheet);
 
                         // processed is 0 only for a new or overwritten sheet, so the header is
                         // skipped when appending to a reused sheet.
@@ -581,14 +585,15 @@ namespace DbfToXls
 
                 if (AppGlobals.DbfSettings.ant != null)
                 {
-                    // Widths from the settings are applied per column in order, up to the sheet's
+                    // Widths from the settings are applied per column in order, up to each sheet's
                     // column count; unparsable or non-positive entries leave the width unchanged.
-                    for (int col = 0; col < Math.Min(AppGlobals.DbfSettings.ant.Count(), sheet.tq()); col++)
+                    foreach (Sheet s in sheets)
+                    for (int col = 0; col < Math.Min(AppGlobals.DbfSettings.ant.Count(), s.tq()); col++)
                     {
                         double width = 0.0;
                         double.TryParse(AppGlobals.DbfSettings.ant[col], out width);
                         if (width > 0.0)
-                            sheet.rm(col, width);
+                            s.rm(col, width);
                     }
                 }
             }
@@ -600,7 +605,8 @@ namespace DbfToXls
                 worker.ReportProgress(0, new ProgressInfo(MessageKind.Error, 0, i.ToString() + " __ " + workbook.hj(), ""));
             }
 
-            SaveXLS(worker);
+            if (!SaveXLS(worker))
+                return false;
 
             if (!bbc)
                 worker.ReportProgress(0, new ProgressInfo(MessageKind.SuccessFinished, 0, bas, ""));

@@ -153,9 +153,9 @@ namespace XlsPreview
             }
             catch (ReaderException)
             {
-                // Shows the workbook's last error text; this runs per cell, so a bad sheet can
-                // raise one box per visible cell.
-                MessageBox.Show(workbook.hj());
+                // Shows the workbook's last error text in the status label: this runs per cell
+                // while the grid paints, so a message box would open again on every repaint.
+                fileInfo.Text = workbook.hj();
             }
 
         }
@@ -208,6 +208,7 @@ namespace XlsPreview
 
             Rectangle headerBounds = new Rectangle(e.RowBounds.Left, e.RowBounds.Top, grid.RowHeadersWidth, e.RowBounds.Height);
             e.Graphics.DrawString(rowIdx, this.Font, SystemBrushes.ControlText, headerBounds, centerFormat);
+            centerFormat.Dispose();
         }
 
 
