@@ -11,17 +11,17 @@ namespace ay
 {
     public abstract class ConverterBase
     {
-        public string bam;
-        public string bas;
-        public string bao;
-        public int baq;
-        public int bar;
-        public AutoResetEvent bav = new AutoResetEvent(false);
-        public OverwriteMode bax;
-        public int bbb = int.MaxValue;
-        public bool bbc;
-        public List<int> bbd = new List<int>();
-        public List<string> bbe = new List<string>();
+        public string SourcePath;
+        public string OutputPath;
+        public string SheetName;
+        public int ProgressMaximum;
+        public int RecordsConverted;
+        public AutoResetEvent Answered = new AutoResetEvent(false);
+        public OverwriteMode Answer;
+        public int LastRecord = int.MaxValue;
+        public bool Stopped;
+        public List<int> FieldIndexes = new List<int>();
+        public List<string> FieldNames = new List<string>();
 
         public abstract string GetVersion();
         public abstract string GetName();
@@ -35,12 +35,12 @@ namespace ay
         /// <summary>
         /// Chooses the field when "-fields=" names it.
         /// </summary>
-        public void bcu(int index, string name)
+        public void ChooseField(int index, string name)
         {
             if (AppGlobals.DbfSettings["-fields="].Split(',').Any(field => field.Trim().Equals(name, StringComparison.OrdinalIgnoreCase)))
             {
-                bbd.Add(index);
-                bbe.Add(name);
+                FieldIndexes.Add(index);
+                FieldNames.Add(name);
             }
         }
 
@@ -50,11 +50,11 @@ namespace ay
         /// </summary>
         public bool Run(BackgroundWorker worker, string source, string output)
         {
-            bam = source;
-            bas = GetOutputPath(string.IsNullOrEmpty(output) ? source : output);
-            bbb = int.TryParse(AppGlobals.DbfSettings["-records="], out int records) && records > 0 ? records - 1 : int.MaxValue;
-            bbc = false;
-            bar = 0;
+            SourcePath = source;
+            OutputPath = GetOutputPath(string.IsNullOrEmpty(output) ? source : output);
+            LastRecord = int.TryParse(AppGlobals.DbfSettings["-records="], out int records) && records > 0 ? records - 1 : int.MaxValue;
+            Stopped = false;
+            RecordsConverted = 0;
 
             if (!OpenSource(worker))
                 return false;

@@ -60,7 +60,7 @@ namespace DbfToXls
         }
 
         /// <summary>
-        /// Opens the .dbf named by bam. Any exception or failed open leaves dbf null and returns
+        /// Opens the .dbf named by SourcePath. Any exception or failed open leaves dbf null and returns
         /// false, so later steps must not run.
         /// </summary>
         public override bool OpenSource(BackgroundWorker worker)
@@ -68,14 +68,14 @@ namespace DbfToXls
             bool res = false;
             try
             {
-                worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenReadFile, 0, bam, ""));
+                worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenReadFile, 0, SourcePath, ""));
 
 
                 dbf = new DbfReader();
 
                 if (dbf.act())
                 {
-                    if (res = dbf.acv(bam))
+                    if (res = dbf.acv(SourcePath))
                         dbf.afk("asis");
                 }
             }
@@ -122,16 +122,16 @@ namespace DbfToXls
 
                 workbook.gy(Defaults.bfe, Defaults.bff);
 
-                if (File.Exists(bas))
+                if (File.Exists(OutputPath))
                 {
-                    worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenReadFile, 0, bas, ""));
+                    worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenReadFile, 0, OutputPath, ""));
 
                     try
                     {
                         if (IntPtr.Size == 4)
-                            workbook.fd(bas, Path.GetTempFileName());
+                            workbook.fd(OutputPath, Path.GetTempFileName());
                         else
-                            workbook.fc(bas);
+                            workbook.fc(OutputPath);
                     }
                     catch (ReaderException)
                     {
@@ -195,9 +195,9 @@ namespace DbfToXls
         // return -1 = ask
         int CreateSheet(int k, BackgroundWorker worker)
         {
-            // Sheet name is bao if set, else the source file name. Split parts after the first get
+            // Sheet name is SheetName if set, else the source file name. Split parts after the first get
             // k appended: "orders", "orders1", "orders2".
-            string sheetName = bao != null ? bao : Path.GetFileNameWithoutExtension(bam);
+            string sheetName = SheetName != null ? SheetName : Path.GetFileNameWithoutExtension(SourcePath);
 
             if (k > 0)
                 sheetName += k.ToString();
@@ -221,18 +221,18 @@ namespace DbfToXls
                     n = -1;
 
                 // A sheet with this name already exists; what happens depends on the overwrite
-                // mode. In ask mode the worker blocks until the UI thread signals bav with the
-                // user's answer in bax.
+                // mode. In ask mode the worker blocks until the UI thread signals Answered with the
+                // user's answer in Answer.
                 if (n != -1)
                 {
-                    bax = AppGlobals.DbfSettings.ame;
-                    if (bax == OverwriteMode.askType)
+                    Answer = AppGlobals.DbfSettings.ame;
+                    if (Answer == OverwriteMode.askType)
                     {
-                        worker.ReportProgress(0, new ProgressInfo(MessageKind.Confirm, 0, bam, sheetName));
-                        bav.WaitOne(); // wait for user response
+                        worker.ReportProgress(0, new ProgressInfo(MessageKind.Confirm, 0, SourcePath, sheetName));
+                        Answered.WaitOne(); // wait for user response
                     }
 
-                    switch (bax)
+                    switch (Answer)
                     {
                         default:
                             // Overwrite: a workbook cannot be left with no sheets, so a
@@ -300,7 +300,7 @@ namespace DbfToXls
             bool saved = true;
             try
             {
-                workbook.fj(bas, true);
+                workbook.fj(OutputPath, true);
             }
             catch (ReaderException)
             {
@@ -382,28 +382,28 @@ namespace DbfToXls
         public override bool Convert(BackgroundWorker worker)
         {
             // get details file
-            FileInfo info = new FileInfo(bam);
+            FileInfo info = new FileInfo(SourcePath);
 
             long sz = info.Length;
-            baq = 100;
+            ProgressMaximum = 100;
 
-            worker.ReportProgress(0, new ProgressInfo(MessageKind.StartReadBar, baq, "", ""));
+            worker.ReportProgress(0, new ProgressInfo(MessageKind.StartReadBar, ProgressMaximum, "", ""));
 
             // filefilter
             System.Text.Encoding e = AppGlobals.DbfSettings.apm(AppGlobals.DbfSettings.aly);
 
             dbf.afj(e);
 
-            // Field selection is rebuilt for each file: bbd holds the chosen source field indexes,
-            // bbe their output names at the same positions.
-            bbd.Clear();
-            bbe.Clear();
+            // Field selection is rebuilt for each file: FieldIndexes holds the chosen source field indexes,
+            // FieldNames their output names at the same positions.
+            FieldIndexes.Clear();
+            FieldNames.Clear();
             for (int n = 0; n < dbf.acy(); n++)
-                bcu(n, dbf.aew(n));
+                ChooseField(n, dbf.aew(n));
 
             if (!CreateFS(worker))
             {
-                worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenSaveFile, 0, bas, ""));
+                worker.ReportProgress(0, new ProgressInfo(MessageKind.OpenSaveFile, 0, OutputPath, ""));
                 return false;
             }
 
@@ -437,13 +437,13 @@ namespace DbfToXls
                         xy = CreateSheet(k, worker);
                         if (xy == -1)
                         {
-                            bbc = true;
+                            Stopped = true;
                             SaveXLS(worker);
                             return false;
                         }
                         else if (xy == 0) // skip
                         {
-                            worker.ReportProgress(0, new ProgressInfo(MessageKind.SkipSheet, 0, bao, ""));
+                            worker.ReportProgress(0, new ProgressInfo(MessageKind.SkipSheet, 0, SheetName, ""));
                             return SaveXLS(worker);
                         }
 
@@ -458,13 +458,13 @@ namespace DbfToXls
                             {
                                 string val = dbf.aew(i1);
 
-                                if (bbd.Count > 0)
+                                if (FieldIndexes.Count > 0)
                                 {
-                                    int i2 = bbd.IndexOf(i1);
+                                    int i2 = FieldIndexes.IndexOf(i1);
                                     if (i2 == -1)
                                         continue;
                                     else
-                                        val = bbe[i2];
+                                        val = FieldNames[i2];
                                 }
 
                                 sheet.qh(processed, j, HandleValue(val));
@@ -475,9 +475,9 @@ namespace DbfToXls
                         }
                     }
 
-                    // Checked after sheet creation so an empty table still gets its header; bbb
-                    // caps the record count and bbc is the stop flag.
-                    if (i >= dbf.acx() || i > bbb || bbc)
+                    // Checked after sheet creation so an empty table still gets its header; LastRecord
+                    // caps the record count and Stopped is the stop flag.
+                    if (i >= dbf.acx() || i > LastRecord || Stopped)
                         break;
 
                     // update progress 
@@ -498,9 +498,9 @@ namespace DbfToXls
                     int k1 = 0;
                     for (int k2 = 0; k2 < dbf.acy(); k2++)
                     {
-                        if (bbd.Count > 0)
+                        if (FieldIndexes.Count > 0)
                         {
-                            int i3 = bbd.IndexOf(k2);
+                            int i3 = FieldIndexes.IndexOf(k2);
                             if (i3 == -1)
                                 continue;
                         }
@@ -580,7 +580,7 @@ namespace DbfToXls
                     }
 
                     ++processed;
-                    ++bar;
+                    ++RecordsConverted;
                 }
 
                 if (AppGlobals.DbfSettings.ant != null)
@@ -601,15 +601,15 @@ namespace DbfToXls
             {
                 // A write error stops the conversion; the message includes the record index that
                 // failed. The file is still saved below.
-                bbc = true;
+                Stopped = true;
                 worker.ReportProgress(0, new ProgressInfo(MessageKind.Error, 0, i.ToString() + " __ " + workbook.hj(), ""));
             }
 
             if (!SaveXLS(worker))
                 return false;
 
-            if (!bbc)
-                worker.ReportProgress(0, new ProgressInfo(MessageKind.SuccessFinished, 0, bas, ""));
+            if (!Stopped)
+                worker.ReportProgress(0, new ProgressInfo(MessageKind.SuccessFinished, 0, OutputPath, ""));
 
             return true;
         }

@@ -112,7 +112,7 @@ namespace au
         {
             if (worker.IsBusy)
             {
-                AppGlobals.XlsConverter.bbc = true;
+                AppGlobals.XlsConverter.Stopped = true;
                 return;
             }
 
@@ -151,8 +151,8 @@ namespace au
                 case MessageKind.Confirm:
                     // Cancel leaves askType, which stops the conversion.
                     DialogResult answer = MessageBox.Show("The sheet " + info.Sheet + " exists. Overwrite it?", Text, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                    AppGlobals.XlsConverter.bax = answer == DialogResult.Yes ? OverwriteMode.overwriteType : answer == DialogResult.No ? OverwriteMode.skipType : OverwriteMode.askType;
-                    AppGlobals.XlsConverter.bav.Set();
+                    AppGlobals.XlsConverter.Answer = answer == DialogResult.Yes ? OverwriteMode.overwriteType : answer == DialogResult.No ? OverwriteMode.skipType : OverwriteMode.askType;
+                    AppGlobals.XlsConverter.Answered.Set();
                     break;
 
                 default:
@@ -167,7 +167,7 @@ namespace au
             if (e.Error != null)
                 status.Text = e.Error.Message;
             else if ((bool)e.Result)
-                status.Text = AppGlobals.XlsConverter.bar + " records converted";
+                status.Text = AppGlobals.XlsConverter.RecordsConverted + " records converted";
             else
                 status.Text = "Cannot convert " + AppGlobals.DbfSettings["source"];
 
