@@ -43,11 +43,11 @@ public class ConverterTests
         string source = Table("shape.dbf");
         string output = Path.Combine(Tables.Folder, "shape.xls");
 
-        Tables.Settings("-records=2", "-fields=name,OK", "-recall=1").amu = 3;
+        Tables.Settings("-records=2", "-fields=name,OK", "-recall=1").LogicalAs = 3;
         Tables.Convert(source, output);
         Assert.Equal("NAME|OK\nAnn|Yes\nGone|Yes", Tables.Text(Tables.Open(output).GetSheetAt(0)));
 
-        Tables.Settings("-spacing=1", "-fields=NAME,PRICE,BORN").ann = true;
+        Tables.Settings("-spacing=1", "-fields=NAME,PRICE,BORN").AllAsText = true;
         Tables.Convert(source, output);
         Assert.Equal("NAME|PRICE|BORN\nAnn         |12.50|20210305\nBob         |12.50", Tables.Text(Tables.Open(output).GetSheetAt(0)));
         Assert.Equal(CellType.String, Tables.Open(output).GetSheetAt(0).GetRow(1).GetCell(1).CellType);
@@ -64,7 +64,7 @@ public class ConverterTests
             Tables.Settings();
             Tables.Convert(Tables.Write("t.dbf", "NAME:C:5", new[] { new object[] { "old" }, new object[] { "old" } }), output);
 
-            AppGlobals.DbfSettings.ame = mode;
+            AppGlobals.DbfSettings.SheetExists = mode;
             Assert.True(Tables.Convert(Tables.Write("t.dbf", "NAME:C:5", new[] { new object[] { "new" } }), output));
             Tables.Convert(other, output);
             IWorkbook book = Tables.Open(output);
@@ -78,7 +78,7 @@ public class ConverterTests
         string source = Tables.Write("long.dbf", "N:C:1 M:C:1", Enumerable.Repeat(new object[] { "a", "b" }, 65535));
         DbfOptions.DbfConverterOptions settings = Tables.Settings();
         settings["widths"] = "20,x";
-        settings.apa();
+        settings.ReadWidths();
 
         Assert.True(Tables.Convert(source, source));
         IWorkbook book = Tables.Open(Path.ChangeExtension(source, ".xls"));
@@ -92,16 +92,16 @@ public class ConverterTests
     public void SavedSettingsComeBackInANewRun()
     {
         DbfOptions.DbfConverterOptions settings = Tables.Settings("in.dbf", "-type=1");
-        settings.ame = OverwriteMode.askType;
+        settings.SheetExists = OverwriteMode.askType;
         settings["widths"] = "12,30";
         settings.Save();
 
         DbfOptions.DbfConverterOptions next = Tables.Settings();
-        next.aoy();
-        next.apa();
-        Assert.Equal(1, next.amk);
-        Assert.Equal(OverwriteMode.askType, next.ame);
+        next.Load();
+        next.ReadWidths();
+        Assert.Equal(1, next.OutputType);
+        Assert.Equal(OverwriteMode.askType, next.SheetExists);
         Assert.Equal("in.dbf", next["source"]);
-        Assert.Equal(new[] { "12", "30" }, next.ant);
+        Assert.Equal(new[] { "12", "30" }, next.ColumnWidths);
     }
 }

@@ -88,7 +88,7 @@ static class Tables
     public static DbfConverterOptions Settings(params string[] switches)
     {
         AppGlobals.DbfSettings = new DbfConverterOptions { SettingsFile = Path.Combine(Folder, "settings.txt") };
-        AppGlobals.DbfSettings.apd(switches);
+        AppGlobals.DbfSettings.ReadCommandLine(switches);
         return AppGlobals.DbfSettings;
     }
 

@@ -19,7 +19,7 @@ namespace Converters
         public bool Convert(string source, string output, params string[] switches)
         {
             AppGlobals.DbfSettings = new DbfConverterOptions();
-            AppGlobals.DbfSettings.apd(new[] { source, output }.Concat(switches).ToArray());
+            AppGlobals.DbfSettings.ReadCommandLine(new[] { source, output }.Concat(switches).ToArray());
             return AppGlobals.XlsConverter.Run(new BackgroundWorker { WorkerReportsProgress = true }, source, output);
         }
     }

@@ -15,13 +15,13 @@ namespace DbfOptions
         public DbfConverterOptions()
         {
             amd = OverwriteMode.useType;
-            ame = OverwriteMode.overwriteType;
-            aop.Add("dbf");
-            aor = "DBF (dBase, FoxPro) files|*.dbf|";
-            aoq = "xls";
-            aos = "Excel files|*.xls;*.xlsx|";
-            anq = 0;
-            aly = 1251;
+            SheetExists = OverwriteMode.overwriteType;
+            InputExtensions.Add("dbf");
+            OpenFilter = "DBF (dBase, FoxPro) files|*.dbf|";
+            OutputExtension = "xls";
+            SaveFilter = "Excel files|*.xls;*.xlsx|";
+            Spacing = 0;
+            CodePage = 1251;
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace DbfOptions
         /// </summary>
         public override string GetCommandLine(string args)
         {
-            return apf(args, "DBF2XLS", 1, 1, 2, 1);
+            return FormatCommandLine(args, "DBF2XLS", 1, 1, 2, 1);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DbfOptions
         public override ListViewItem CreateListItem()
         {
             // The type entry is always added checked, so it is included by default.
-            ListViewItem item = new ListViewItem("-type=" + aqj());
+            ListViewItem item = new ListViewItem("-type=" + OutputTypeText());
             item.Checked = true;
             return item;
         }

@@ -30,7 +30,7 @@ namespace ar
             {
                 if (dbf.act() && dbf.acv(fileName))
                 {
-                    dbf.afj(AppGlobals.DbfSettings.apm(AppGlobals.DbfSettings.aly));
+                    dbf.afj(AppGlobals.DbfSettings.GetEncoding(AppGlobals.DbfSettings.CodePage));
                     for (int i = 0; i < dbf.acy(); i++)
                         grid.Columns.Add("col" + i, dbf.aew(i));
 

@@ -108,7 +108,7 @@ namespace DbfToXls
         {
             try
             {
-                switch (AppGlobals.DbfSettings.amk)
+                switch (AppGlobals.DbfSettings.OutputType)
                 {
                     case 0:
                         workbook = new XlsWorkbook();
@@ -225,7 +225,7 @@ namespace DbfToXls
                 // user's answer in Answer.
                 if (n != -1)
                 {
-                    Answer = AppGlobals.DbfSettings.ame;
+                    Answer = AppGlobals.DbfSettings.SheetExists;
                     if (Answer == OverwriteMode.askType)
                     {
                         worker.ReportProgress(0, new ProgressInfo(MessageKind.Confirm, 0, SourcePath, sheetName));
@@ -320,7 +320,7 @@ namespace DbfToXls
         /// </summary>
         public override string GetOutputPath(string extName)
         {
-            switch (AppGlobals.DbfSettings.amk)
+            switch (AppGlobals.DbfSettings.OutputType)
             {
                 default:
                     return extName;
@@ -390,7 +390,7 @@ namespace DbfToXls
             worker.ReportProgress(0, new ProgressInfo(MessageKind.StartReadBar, ProgressMaximum, "", ""));
 
             // filefilter
-            System.Text.Encoding e = AppGlobals.DbfSettings.apm(AppGlobals.DbfSettings.aly);
+            System.Text.Encoding e = AppGlobals.DbfSettings.GetEncoding(AppGlobals.DbfSettings.CodePage);
 
             dbf.afj(e);
 
@@ -492,7 +492,7 @@ namespace DbfToXls
                     dbf.ada(i);
 
                     // write row to xls/x
-                    if (AppGlobals.DbfSettings.amz && dbf.adq())
+                    if (AppGlobals.DbfSettings.SkipDeleted && dbf.adq())
                         continue;
 
                     int k1 = 0;
@@ -517,8 +517,8 @@ namespace DbfToXls
 
                         int leng = val.Length;
 
-                        // ann forces every field to be written as text, bypassing type handling.
-                        if (AppGlobals.DbfSettings.ann)
+                        // AllAsText forces every field to be written as text, bypassing type handling.
+                        if (AppGlobals.DbfSettings.AllAsText)
                         {
                             sheet.qh(processed, k1, HandleValue(val));
                         }
@@ -542,13 +542,13 @@ namespace DbfToXls
 
                                 case 'L':
                                     // Only 'T', 'Y' or '1' as the first character counts as true.
-                                    // With amu > 0 the value is written as mapped text, otherwise
+                                    // With LogicalAs > 0 the value is written as mapped text, otherwise
                                     // as a boolean cell.
                                     bool flag = "TY1".IndexOf(val[0]) == -1 ? false : true;
 
-                                    if (AppGlobals.DbfSettings.amu > 0)
+                                    if (AppGlobals.DbfSettings.LogicalAs > 0)
                                     {
-                                        val = AppGlobals.DbfSettings.aph(flag);
+                                        val = AppGlobals.DbfSettings.LogicalText(flag);
                                         sheet.qh(processed, k1, HandleValue(val));
                                     }
                                     else
@@ -583,15 +583,15 @@ namespace DbfToXls
                     ++RecordsConverted;
                 }
 
-                if (AppGlobals.DbfSettings.ant != null)
+                if (AppGlobals.DbfSettings.ColumnWidths != null)
                 {
                     // Widths from the settings are applied per column in order, up to each sheet's
                     // column count; unparsable or non-positive entries leave the width unchanged.
                     foreach (Sheet s in sheets)
-                    for (int col = 0; col < Math.Min(AppGlobals.DbfSettings.ant.Count(), s.tq()); col++)
+                    for (int col = 0; col < Math.Min(AppGlobals.DbfSettings.ColumnWidths.Count(), s.tq()); col++)
                     {
                         double width = 0.0;
-                        double.TryParse(AppGlobals.DbfSettings.ant[col], out width);
+                        double.TryParse(AppGlobals.DbfSettings.ColumnWidths[col], out width);
                         if (width > 0.0)
                             s.rm(col, width);
                     }
@@ -615,12 +615,12 @@ namespace DbfToXls
         }
 
         /// <summary>
-        /// Passes the value through apr, then apq, in that order.
+        /// Passes the value through TrimSpaces, then CutToCell, in that order.
         /// </summary>
         string HandleValue(string val)
         {
-            val = AppGlobals.DbfSettings.apr(val);
-            val = AppGlobals.DbfSettings.apq(val);
+            val = AppGlobals.DbfSettings.TrimSpaces(val);
+            val = AppGlobals.DbfSettings.CutToCell(val);
 
             return val;
         }

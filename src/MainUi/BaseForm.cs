@@ -95,7 +95,7 @@ namespace au
         public bool awx()
         {
             string source = AppGlobals.DbfSettings["source"];
-            if (!File.Exists(source) || !AppGlobals.DbfSettings.aop.Contains(Path.GetExtension(source).TrimStart('.').ToLower()))
+            if (!File.Exists(source) || !AppGlobals.DbfSettings.InputExtensions.Contains(Path.GetExtension(source).TrimStart('.').ToLower()))
                 return false;
 
             StartConversion();
@@ -171,20 +171,20 @@ namespace au
             else
                 status.Text = "Cannot convert " + AppGlobals.DbfSettings["source"];
 
-            if (AppGlobals.DbfSettings.aol)
+            if (AppGlobals.DbfSettings.QuitWhenDone)
                 Application.Exit();
         }
 
         void browseSource_Click(object sender, EventArgs e)
         {
-            using (OpenFileDialog dialog = new OpenFileDialog { Filter = AppGlobals.DbfSettings.aor + "All files|*.*" })
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = AppGlobals.DbfSettings.OpenFilter + "All files|*.*" })
                 if (dialog.ShowDialog() == DialogResult.OK)
                     source.Text = dialog.FileName;
         }
 
         void browseOutput_Click(object sender, EventArgs e)
         {
-            using (SaveFileDialog dialog = new SaveFileDialog { Filter = AppGlobals.DbfSettings.aos + "All files|*.*", DefaultExt = AppGlobals.DbfSettings.aoq })
+            using (SaveFileDialog dialog = new SaveFileDialog { Filter = AppGlobals.DbfSettings.SaveFilter + "All files|*.*", DefaultExt = AppGlobals.DbfSettings.OutputExtension })
                 if (dialog.ShowDialog() == DialogResult.OK)
                     output.Text = dialog.FileName;
         }

@@ -23,13 +23,13 @@ namespace ap
         public string SettingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dbf2xls", "settings.txt");
 
         public OverwriteMode amd;
-        public List<string> aop = new List<string>();
-        public string aoq;
-        public string aor;
-        public string aos;
-        public bool aom;
-        public bool aol;
-        public string[] ant;
+        public List<string> InputExtensions = new List<string>();
+        public string OutputExtension;
+        public string OpenFilter;
+        public string SaveFilter;
+        public bool WithoutWindow;
+        public bool QuitWhenDone;
+        public string[] ColumnWidths;
 
         /// <summary>
         /// A value by name; "" when it was never set.
@@ -46,19 +46,19 @@ namespace ap
             return number;
         }
 
-        public int amk { get { return Number("typeOfFile"); } set { this["typeOfFile"] = value.ToString(); } }
-        public bool ann { get { return this["allCharacter"] == "True"; } set { this["allCharacter"] = value.ToString(); } }
-        public int amu { get { return Number("logical"); } set { this["logical"] = value.ToString(); } }
-        public OverwriteMode ame { get { return (OverwriteMode)Number("sheetExists"); } set { this["sheetExists"] = ((int)value).ToString(); } }
-        public int aly { get { return Number("codepage"); } set { this["codepage"] = value.ToString(); } }
-        public int anq { get { return Number("-spacing="); } set { this["-spacing="] = value.ToString(); } }
+        public int OutputType { get { return Number("typeOfFile"); } set { this["typeOfFile"] = value.ToString(); } }
+        public bool AllAsText { get { return this["allCharacter"] == "True"; } set { this["allCharacter"] = value.ToString(); } }
+        public int LogicalAs { get { return Number("logical"); } set { this["logical"] = value.ToString(); } }
+        public OverwriteMode SheetExists { get { return (OverwriteMode)Number("sheetExists"); } set { this["sheetExists"] = ((int)value).ToString(); } }
+        public int CodePage { get { return Number("codepage"); } set { this["codepage"] = value.ToString(); } }
+        public int Spacing { get { return Number("-spacing="); } set { this["-spacing="] = value.ToString(); } }
 
         /// <summary>
         /// Deleted records are skipped unless -recall=1.
         /// </summary>
-        public bool amz { get { return this["-recall="] != "1"; } }
+        public bool SkipDeleted { get { return this["-recall="] != "1"; } }
 
-        public void aoy()
+        public void Load()
         {
             if (File.Exists(SettingsFile))
                 foreach (string line in File.ReadAllLines(SettingsFile))
@@ -78,16 +78,16 @@ namespace ap
         /// <summary>
         /// Column widths from the saved "widths" value, split at commas; null when there is none.
         /// </summary>
-        public void apa()
+        public void ReadWidths()
         {
-            ant = this["widths"] == "" ? null : this["widths"].Split(',');
+            ColumnWidths = this["widths"] == "" ? null : this["widths"].Split(',');
         }
 
         /// <summary>
         /// Reads the command line: -type=N, the switches of GetOptionNames(), then the source and
         /// the output. A source means a run without the main window that quits when it ends.
         /// </summary>
-        public void apd(string[] args)
+        public void ReadCommandLine(string[] args)
         {
             int paths = 0;
             List<string> options = GetOptionNames();
@@ -104,7 +104,7 @@ namespace ap
 
             if (paths > 0)
             {
-                aom = aol = true;
+                WithoutWindow = QuitWhenDone = true;
                 if (paths == 1)
                     this["output"] = "";
             }
@@ -114,40 +114,40 @@ namespace ap
         /// The tool name, the quoted source and output, then args. The four numbers are taken and
         /// not used.
         /// </summary>
-        public string apf(string args, string toolName, int a, int b, int c, int d)
+        public string FormatCommandLine(string args, string toolName, int a, int b, int c, int d)
         {
             return (toolName + " \"" + this["source"] + "\" \"" + this["output"] + "\" " + args).Trim();
         }
 
         /// <summary>
-        /// A logical as text by amu: 1 "1"/"0", 2 "True"/"False", 3 "Yes"/"No".
+        /// A logical as text by LogicalAs: 1 "1"/"0", 2 "True"/"False", 3 "Yes"/"No".
         /// </summary>
-        public string aph(bool flag)
+        public string LogicalText(bool flag)
         {
-            return new[] { "0", "1", "False", "True", "No", "Yes" }[(amu - 1) * 2 + (flag ? 1 : 0)];
+            return new[] { "0", "1", "False", "True", "No", "Yes" }[(LogicalAs - 1) * 2 + (flag ? 1 : 0)];
         }
 
-        public Encoding apm(int codePage)
+        public Encoding GetEncoding(int codePage)
         {
             return Encoding.GetEncoding(codePage);
         }
 
-        public string apr(string value)
+        public string TrimSpaces(string value)
         {
-            return anq == 0 ? value.TrimEnd(' ') : value;
+            return Spacing == 0 ? value.TrimEnd(' ') : value;
         }
 
         /// <summary>
         /// A cell holds 32767 characters at most.
         /// </summary>
-        public string apq(string value)
+        public string CutToCell(string value)
         {
             return value.Length > 32767 ? value.Substring(0, 32767) : value;
         }
 
-        public string aqj()
+        public string OutputTypeText()
         {
-            return amk.ToString();
+            return OutputType.ToString();
         }
 
         public abstract string GetCommandLine(string args);

@@ -12,18 +12,18 @@ namespace Startup
         [STAThread]
         static int Main(string[] args)
         {
-            AppGlobals.DbfSettings.aoy();
-            AppGlobals.DbfSettings.apa();
+            AppGlobals.DbfSettings.Load();
+            AppGlobals.DbfSettings.ReadWidths();
 
-            AppGlobals.DbfSettings.apd(args);
+            AppGlobals.DbfSettings.ReadCommandLine(args);
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // When the aom flag is set, a run without the main window is tried first. If awx
+            // When the WithoutWindow flag is set, a run without the main window is tried first. If awx
             // fails, both flags are cleared and the normal form is shown.
             SettingsForm mainfrm = new SettingsForm();
-            if (AppGlobals.DbfSettings.aom)
+            if (AppGlobals.DbfSettings.WithoutWindow)
             {
                 if (mainfrm.awx())
                 {
@@ -34,8 +34,8 @@ namespace Startup
                 }
                 else
                 {
-                    AppGlobals.DbfSettings.aom = false;
-                    AppGlobals.DbfSettings.aol = false;
+                    AppGlobals.DbfSettings.WithoutWindow = false;
+                    AppGlobals.DbfSettings.QuitWhenDone = false;
                 }
             }
 
