@@ -23,7 +23,7 @@ namespace ar
         /// Opens the table with the settings' code page; a file that cannot be read leaves
         /// "No file" and "Cannot load file …".
         /// </summary>
-        public void asz(string fileName)
+        public void OpenFile(string fileName)
         {
             dbf = new DbfReader();
             try

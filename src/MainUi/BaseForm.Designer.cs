@@ -13,7 +13,7 @@ namespace au
         private System.Windows.Forms.Button viewOutput;
         private System.Windows.Forms.Label sheetExistsLabel;
         internal System.Windows.Forms.ComboBox sheetExists;
-        protected System.Windows.Forms.Panel auu;
+        protected System.Windows.Forms.Panel settingsContainer;
         internal System.Windows.Forms.ListView commandList;
         internal System.Windows.Forms.TextBox commandText;
         internal System.Windows.Forms.Button commandButton;
@@ -49,7 +49,7 @@ namespace au
             this.viewOutput = new System.Windows.Forms.Button();
             this.sheetExistsLabel = new System.Windows.Forms.Label();
             this.sheetExists = new System.Windows.Forms.ComboBox();
-            this.auu = new System.Windows.Forms.Panel();
+            this.settingsContainer = new System.Windows.Forms.Panel();
             this.commandList = new System.Windows.Forms.ListView();
             this.commandText = new System.Windows.Forms.TextBox();
             this.commandButton = new System.Windows.Forms.Button();
@@ -132,9 +132,9 @@ namespace au
             // 
             // settingsContainer
             // 
-            this.auu.Location = new System.Drawing.Point(12, 98);
-            this.auu.Name = "settingsContainer";
-            this.auu.Size = new System.Drawing.Size(500, 160);
+            this.settingsContainer.Location = new System.Drawing.Point(12, 98);
+            this.settingsContainer.Name = "settingsContainer";
+            this.settingsContainer.Size = new System.Drawing.Size(500, 160);
             // 
             // commandList
             // 
@@ -194,7 +194,7 @@ namespace au
             this.Controls.Add(this.viewOutput);
             this.Controls.Add(this.sheetExistsLabel);
             this.Controls.Add(this.sheetExists);
-            this.Controls.Add(this.auu);
+            this.Controls.Add(this.settingsContainer);
             this.Controls.Add(this.commandList);
             this.Controls.Add(this.commandText);
             this.Controls.Add(this.commandButton);

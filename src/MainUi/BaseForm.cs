@@ -13,7 +13,7 @@ using Converters.Properties;
 namespace au
 {
     /// <summary>
-    /// The main window: source and output, the converter's settings in auu, the command-line
+    /// The main window: source and output, the converter's settings in settingsContainer, the command-line
     /// builder and the conversion, which runs in a BackgroundWorker.
     /// </summary>
     public partial class BaseForm : Form
@@ -35,9 +35,9 @@ namespace au
 
         /// <summary>
         /// Puts the settings into every named TextBox (not read-only), CheckBox and ComboBox,
-        /// auu's included.
+        /// settingsContainer's included.
         /// </summary>
-        public void awr()
+        public void ShowSettings()
         {
             Exchange(this, true);
         }
@@ -82,7 +82,7 @@ namespace au
             }
         }
 
-        public void awu()
+        public void ShowTitle()
         {
             Text = AppGlobals.XlsConverter.GetDescription() + " " + AppGlobals.XlsConverter.GetVersion();
             Icon = Resources.DbfIcon();
@@ -92,7 +92,7 @@ namespace au
         /// Converts without showing the window when the source is an existing file of one of the
         /// input extensions; else false.
         /// </summary>
-        public bool awx()
+        public bool ConvertWithoutWindow()
         {
             string source = AppGlobals.DbfSettings["source"];
             if (!File.Exists(source) || !AppGlobals.DbfSettings.InputExtensions.Contains(Path.GetExtension(source).TrimStart('.').ToLower()))

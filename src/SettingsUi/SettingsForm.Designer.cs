@@ -38,17 +38,17 @@ namespace SettingsUi
             this.label5 = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.typeOfFile = new System.Windows.Forms.ComboBox();
-            this.auu.SuspendLayout();
+            this.settingsContainer.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.SuspendLayout();
             // 
             // settingsContainer
             // 
-            this.auu.Controls.Add(this.groupBox1);
-            this.auu.Controls.Add(this.groupBox3);
-            this.auu.Controls.SetChildIndex(this.groupBox3, 0);
-            this.auu.Controls.SetChildIndex(this.groupBox1, 0);
+            this.settingsContainer.Controls.Add(this.groupBox1);
+            this.settingsContainer.Controls.Add(this.groupBox3);
+            this.settingsContainer.Controls.SetChildIndex(this.groupBox3, 0);
+            this.settingsContainer.Controls.SetChildIndex(this.groupBox1, 0);
             // 
             // groupBox3
             // 
@@ -149,7 +149,7 @@ namespace SettingsUi
             this.ClientSize = new System.Drawing.Size(524, 462);
             this.Name = "dbf2xlsForm";
             this.Text = "Form1";
-            this.auu.ResumeLayout(false);
+            this.settingsContainer.ResumeLayout(false);
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
             this.groupBox1.ResumeLayout(false);

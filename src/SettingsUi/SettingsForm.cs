@@ -14,8 +14,8 @@ namespace SettingsUi
         public SettingsForm()
         {
             InitializeComponent();
-            awr();
-            awu();
+            ShowSettings();
+            ShowTitle();
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace SettingsUi
             if (Path.GetExtension(filename).ToLower() == ".dbf")
             {
                 DbfPreviewForm form = new DbfPreviewForm();
-                form.asz(filename);
+                form.OpenFile(filename);
                 form.Show();
                 return true;
             }

@@ -20,12 +20,12 @@ namespace Startup
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // When the WithoutWindow flag is set, a run without the main window is tried first. If awx
+            // When the WithoutWindow flag is set, a run without the main window is tried first. If ConvertWithoutWindow
             // fails, both flags are cleared and the normal form is shown.
             SettingsForm mainfrm = new SettingsForm();
             if (AppGlobals.DbfSettings.WithoutWindow)
             {
-                if (mainfrm.awx())
+                if (mainfrm.ConvertWithoutWindow())
                 {
                     // Runs the message loop with no main form, so it only ends when
                     // Application.Exit is called.
