@@ -28,14 +28,14 @@ namespace ar
             dbf = new DbfReader();
             try
             {
-                if (dbf.act() && dbf.acv(fileName))
+                if (dbf.Reset() && dbf.Open(fileName))
                 {
-                    dbf.afj(AppGlobals.DbfSettings.GetEncoding(AppGlobals.DbfSettings.CodePage));
-                    for (int i = 0; i < dbf.acy(); i++)
-                        grid.Columns.Add("col" + i, dbf.aew(i));
+                    dbf.SetEncoding(AppGlobals.DbfSettings.GetEncoding(AppGlobals.DbfSettings.CodePage));
+                    for (int i = 0; i < dbf.FieldCount(); i++)
+                        grid.Columns.Add("col" + i, dbf.FieldName(i));
 
-                    grid.RowCount = dbf.acx();
-                    fileInfo.Text = dbf.acx() + " Records | " + dbf.acy() + " Fields";
+                    grid.RowCount = dbf.RecordCount();
+                    fileInfo.Text = dbf.RecordCount() + " Records | " + dbf.FieldCount() + " Fields";
                     Text = fileName;
                     return;
                 }
@@ -53,13 +53,13 @@ namespace ar
             if (dbf == null) // nothing to show
                 return;
 
-            dbf.ada(e.RowIndex);
-            e.Value = dbf.adh(e.ColumnIndex);
+            dbf.ReadRecord(e.RowIndex);
+            e.Value = dbf.GetText(e.ColumnIndex);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            dbf?.acw();
+            dbf?.Close();
             base.OnFormClosed(e);
         }
     }

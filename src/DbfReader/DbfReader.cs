@@ -31,9 +31,9 @@ namespace ah
         Encoding encoding = Encoding.Default;
         string dateMode = "asis";
 
-        public bool act()
+        public bool Reset()
         {
-            acw();
+            Close();
             return true;
         }
 
@@ -41,9 +41,9 @@ namespace ah
         /// Opens the table and reads its header and field list. A file whose date of last update
         /// is no date, or whose fields don't fill the record, is not a table: false.
         /// </summary>
-        public bool acv(string path)
+        public bool Open(string path)
         {
-            acw();
+            Close();
             table = File.OpenRead(path);
             byte[] header = new byte[32];
             int offset = 1;
@@ -64,7 +64,7 @@ namespace ah
 
             if (fields.Count == 0 || offset != record.Length)
             {
-                acw();
+                Close();
                 return false;
             }
 
@@ -87,7 +87,7 @@ namespace ah
             return true;
         }
 
-        public void afj(Encoding encoding)
+        public void SetEncoding(Encoding encoding)
         {
             this.encoding = encoding;
         }
@@ -96,38 +96,38 @@ namespace ah
         /// "asis" gives D and T values as stored digits (yyyyMMdd, yyyyMMddHHmmss); any other text
         /// is the date pattern they are formatted with.
         /// </summary>
-        public void afk(string mode)
+        public void SetDateMode(string mode)
         {
             dateMode = mode;
         }
 
-        public int acx()
+        public int RecordCount()
         {
             return count;
         }
 
-        public int acy()
+        public int FieldCount()
         {
             return fields.Count;
         }
 
-        public string aew(int index)
+        public string FieldName(int index)
         {
             return fields[index].Name;
         }
 
-        public char aey(int index)
+        public char FieldType(int index)
         {
             return fields[index].Type;
         }
 
-        public void ada(int index)
+        public void ReadRecord(int index)
         {
             table.Seek(headerLength + (long)index * record.Length, SeekOrigin.Begin);
             table.Read(record, 0, record.Length);
         }
 
-        public bool adq()
+        public bool IsDeleted()
         {
             return record[0] == '*';
         }
@@ -135,7 +135,7 @@ namespace ah
         /// <summary>
         /// The field's value as text; null when a field that is not C is blank.
         /// </summary>
-        public string adh(int index)
+        public string GetText(int index)
         {
             Field field = fields[index];
             int at = field.Offset;
@@ -209,17 +209,17 @@ namespace ah
             return encoding.GetString(data);
         }
 
-        public bool ado(int index)
+        public bool IsNumeric(int index)
         {
             return "NFIBY".IndexOf(fields[index].Type) != -1;
         }
 
-        public double adj(int index)
+        public double GetNumber(int index)
         {
-            return double.Parse(adh(index), NumberStyles.Float, CultureInfo.InvariantCulture);
+            return double.Parse(GetText(index), NumberStyles.Float, CultureInfo.InvariantCulture);
         }
 
-        public void acw()
+        public void Close()
         {
             table?.Dispose();
             memo?.Dispose();

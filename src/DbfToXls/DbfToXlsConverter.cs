@@ -73,10 +73,10 @@ namespace DbfToXls
 
                 dbf = new DbfReader();
 
-                if (dbf.act())
+                if (dbf.Reset())
                 {
-                    if (res = dbf.acv(SourcePath))
-                        dbf.afk("asis");
+                    if (res = dbf.Open(SourcePath))
+                        dbf.SetDateMode("asis");
                 }
             }
             catch (Exception)
@@ -92,7 +92,7 @@ namespace DbfToXls
         public override bool CloseSource()
         {
             if (dbf != null)
-                dbf.acw();
+                dbf.Close();
 
             dbf = null;
 
@@ -392,14 +392,14 @@ namespace DbfToXls
             // filefilter
             System.Text.Encoding e = AppGlobals.DbfSettings.GetEncoding(AppGlobals.DbfSettings.CodePage);
 
-            dbf.afj(e);
+            dbf.SetEncoding(e);
 
             // Field selection is rebuilt for each file: FieldIndexes holds the chosen source field indexes,
             // FieldNames their output names at the same positions.
             FieldIndexes.Clear();
             FieldNames.Clear();
-            for (int n = 0; n < dbf.acy(); n++)
-                ChooseField(n, dbf.aew(n));
+            for (int n = 0; n < dbf.FieldCount(); n++)
+                ChooseField(n, dbf.FieldName(n));
 
             if (!CreateFS(worker))
             {
@@ -422,7 +422,7 @@ namespace DbfToXls
             {
                 // "|| i == 0" makes an empty table still create a sheet with its header row before
                 // the loop breaks.
-                for (i = 0; i < dbf.acx() || i == 0; ++i)
+                for (i = 0; i < dbf.RecordCount() || i == 0; ++i)
                 {
                     // Start a new sheet on the first pass or when the current one is full. The row
                     // limit includes the header row.
@@ -454,9 +454,9 @@ namespace DbfToXls
                         if (processed == 0)
                         {
                             int j = 0;
-                            for (int i1 = 0; i1 < dbf.acy(); i1++)
+                            for (int i1 = 0; i1 < dbf.FieldCount(); i1++)
                             {
-                                string val = dbf.aew(i1);
+                                string val = dbf.FieldName(i1);
 
                                 if (FieldIndexes.Count > 0)
                                 {
@@ -477,11 +477,11 @@ namespace DbfToXls
 
                     // Checked after sheet creation so an empty table still gets its header; LastRecord
                     // caps the record count and Stopped is the stop flag.
-                    if (i >= dbf.acx() || i > LastRecord || Stopped)
+                    if (i >= dbf.RecordCount() || i > LastRecord || Stopped)
                         break;
 
                     // update progress 
-                    int newp = (int)((100.0 * i) / dbf.acx());
+                    int newp = (int)((100.0 * i) / dbf.RecordCount());
                     if (perc != newp)
                     {
                         worker.ReportProgress(newp, new ProgressInfo(MessageKind.ChangeProgress, newp, "", ""));
@@ -489,14 +489,14 @@ namespace DbfToXls
                     }
 
                     // seek to required pos in file
-                    dbf.ada(i);
+                    dbf.ReadRecord(i);
 
                     // write row to xls/x
-                    if (AppGlobals.DbfSettings.SkipDeleted && dbf.adq())
+                    if (AppGlobals.DbfSettings.SkipDeleted && dbf.IsDeleted())
                         continue;
 
                     int k1 = 0;
-                    for (int k2 = 0; k2 < dbf.acy(); k2++)
+                    for (int k2 = 0; k2 < dbf.FieldCount(); k2++)
                     {
                         if (FieldIndexes.Count > 0)
                         {
@@ -505,7 +505,7 @@ namespace DbfToXls
                                 continue;
                         }
 
-                        string val = dbf.adh(k2);
+                        string val = dbf.GetText(k2);
 
                         // Null values leave the cell empty but still advance the output column,
                         // keeping later fields aligned.
@@ -524,7 +524,7 @@ namespace DbfToXls
                         }
 
                         else
-                            switch (dbf.aey(k2))
+                            switch (dbf.FieldType(k2))
                             {
                                 case 'T':
                                     // 'T' (datetime) fields are written as dates only when they
@@ -567,10 +567,10 @@ namespace DbfToXls
                                     break;
 
                                 default:
-                                    // Fields reported numeric by ado are written as numbers;
+                                    // Fields reported numeric by IsNumeric are written as numbers;
                                     // everything else is text after HandleValue.
-                                    if (dbf.ado(k2))
-                                        sheet.ql(processed, k1, dbf.adj(k2));
+                                    if (dbf.IsNumeric(k2))
+                                        sheet.ql(processed, k1, dbf.GetNumber(k2));
                                     else
                                         sheet.qh(processed, k1, HandleValue(val));
                                     break;
