@@ -6,7 +6,7 @@ using NPOI.SS.UserModel;
 using Xunit;
 
 using AppContext;
-using an;
+using Options;
 
 public class ConverterTests
 {

@@ -4,7 +4,7 @@ using System.Text;
 
 using Xunit;
 
-using ah;
+using Dbf;
 
 public class ReaderTests
 {

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 
 using Xunit;
 
-using ar;
 using AppContext;
+using DbfPreview;
 using SettingsUi;
 using XlsPreview;
 

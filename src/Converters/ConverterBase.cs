@@ -4,10 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading;
 
-using an;
 using AppContext;
+using Options;
 
-namespace ay
+namespace Converters
 {
     public abstract class ConverterBase
     {

@@ -1,4 +1,4 @@
-namespace aw
+namespace Converters
 {
     public enum MessageKind
     {

@@ -1,6 +1,4 @@
-using aw;
-
-namespace ax
+namespace Converters
 {
     /// <summary>
     /// One progress message of a conversion: Text is the file or the message, Sheet the sheet

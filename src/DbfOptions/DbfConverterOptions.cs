@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using an;
-using ap;
+using Options;
 
 namespace DbfOptions
 {

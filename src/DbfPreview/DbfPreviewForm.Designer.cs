@@ -1,4 +1,4 @@
-namespace ar
+namespace DbfPreview
 {
     partial class DbfPreviewForm
     {

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using ah;
 using AppContext;
+using Dbf;
 
-namespace ar
+namespace DbfPreview
 {
     /// <summary>
     /// Shows a table as XlsPreviewForm shows a workbook: a virtual grid with the field names as

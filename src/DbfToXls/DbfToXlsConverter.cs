@@ -7,19 +7,17 @@ using System.ComponentModel;
 using System.Linq;
 
 using ae;
-using ah;
 using ai;
 using aj;
-using an;
-using aw;
-using ax;
-using ay;
 using bb;
 using c;
 using d;
 using e;
 using g;
 using AppContext;
+using Converters;
+using Dbf;
+using Options;
 
 namespace DbfToXls
 {

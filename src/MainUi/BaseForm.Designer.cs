@@ -1,4 +1,4 @@
-namespace au
+namespace MainUi
 {
     partial class BaseForm
     {

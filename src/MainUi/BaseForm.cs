@@ -4,13 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
-using an;
-using aw;
-using ax;
 using AppContext;
+using Converters;
 using Converters.Properties;
+using Options;
 
-namespace au
+namespace MainUi
 {
     /// <summary>
     /// The main window: source and output, the converter's settings in settingsContainer, the command-line

@@ -5,9 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-using an;
-
-namespace ap
+namespace Options
 {
     /// <summary>
     /// The settings as named text values: the main window's controls by their Name, the

@@ -1,4 +1,4 @@
-namespace an
+namespace Options
 {
     /// <summary>
     /// What happens when the output workbook already holds a sheet of the same name.

@@ -3,8 +3,8 @@ using System.IO;
 
 using System.Windows.Forms;
 
-using ar;
-using au;
+using DbfPreview;
+using MainUi;
 using XlsPreview;
 
 namespace SettingsUi

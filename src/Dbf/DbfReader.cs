@@ -4,7 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 
-namespace ah
+namespace Dbf
 {
     /// <summary>
     /// Reads a dBase or FoxPro table: its header and field list, then one record at a time. Memo
