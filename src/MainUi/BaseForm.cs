@@ -12,8 +12,8 @@ using Options;
 namespace MainUi
 {
     /// <summary>
-    /// The main window: source and output, the converter's settings in settingsContainer, the command-line
-    /// builder and the conversion, which runs in a BackgroundWorker.
+    /// The main window: source and output, the converter's settings in settingsContainer, the
+    /// command-line builder and the conversion, which runs in a BackgroundWorker.
     /// </summary>
     public partial class BaseForm : Form
     {

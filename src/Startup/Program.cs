@@ -20,8 +20,8 @@ namespace Startup
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // When the WithoutWindow flag is set, a run without the main window is tried first. If ConvertWithoutWindow
-            // fails, both flags are cleared and the normal form is shown.
+            // When the WithoutWindow flag is set, a run without the main window is tried first. If
+            // ConvertWithoutWindow fails, both flags are cleared and the normal form is shown.
             SettingsForm mainfrm = new SettingsForm();
             if (AppGlobals.DbfSettings.WithoutWindow)
             {
