@@ -542,7 +542,7 @@ namespace DbfToXls
                                     // Only 'T', 'Y' or '1' as the first character counts as true.
                                     // With LogicalAs > 0 the value is written as mapped text, otherwise
                                     // as a boolean cell.
-                                    bool flag = "TY1".IndexOf(val[0]) == -1 ? false : true;
+                                    bool flag = "TY1".IndexOf(val[0]) != -1;
 
                                     if (AppGlobals.DbfSettings.LogicalAs > 0)
                                     {

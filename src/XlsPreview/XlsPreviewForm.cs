@@ -109,7 +109,7 @@ namespace XlsPreview
                         // shown as "d.m.yyyy", with the time only when any of hour, minute or
                         // second is non-zero. Example: 5.3.2021 14:0:0 (parts are not
                         // zero-padded).
-                        if (currentSheet.rg(e.RowIndex, e.ColumnIndex) == true)
+                        if (currentSheet.rg(e.RowIndex, e.ColumnIndex))
                         {
                             int day = 0;
                             int mon = 0;
@@ -120,7 +120,7 @@ namespace XlsPreview
                             int ms = 0;
                             workbook.gm(currentSheet.qj(e.RowIndex, e.ColumnIndex), ref day, ref mon, ref yr, ref hr, ref min, ref sec, ref ms);
                             if ((hr + min + sec) > 0)
-                                e.Value = string.Format("{0}.{1}.{2} {3}:{4}:{5}", new object[] { day, mon, yr, hr, min, sec });
+                                e.Value = string.Format("{0}.{1}.{2} {3}:{4}:{5}", day, mon, yr, hr, min, sec);
                             else
                                 e.Value = string.Format("{0}.{1}.{2}", day, mon, yr);
                         }
@@ -197,7 +197,7 @@ namespace XlsPreview
             DataGridView grid = sender as DataGridView;
             string rowIdx = (e.RowIndex + 1).ToString();
 
-            System.Drawing.StringFormat centerFormat = new StringFormat();
+            StringFormat centerFormat = new StringFormat();
             centerFormat.Alignment = StringAlignment.Center;
             centerFormat.LineAlignment = StringAlignment.Center;
 
